@@ -13,9 +13,7 @@ namespace Kendo.Mvc.UI
     {
         public int Page { get; set; }
         public int PageSize { get; set; }
-
-        // Property paths, each with true for descending.
-        public List<KeyValuePair<string, bool>> Sorts { get; set; }
+        public List<(string Member, bool Descending)> Sorts { get; set; }
     }
 
     public class DataSourceResult
@@ -33,15 +31,14 @@ namespace Kendo.Mvc.UI
         public object BindModel(ControllerContext controllerContext, ModelBindingContext bindingContext)
         {
             Func<string, string> value = name => bindingContext.ValueProvider.GetValue(name)?.AttemptedValue ?? "";
-            int page, pageSize;
-            int.TryParse(value("page"), out page);
-            int.TryParse(value("pageSize"), out pageSize);
+            int.TryParse(value("page"), out var page);
+            int.TryParse(value("pageSize"), out var pageSize);
             return new DataSourceRequest
             {
                 Page = page,
                 PageSize = pageSize,
                 Sorts = value("sort").Split(new[] { '~' }, StringSplitOptions.RemoveEmptyEntries)
-                    .Select(s => new KeyValuePair<string, bool>(s.Substring(0, s.LastIndexOf('-')), s.EndsWith("-desc"))).ToList()
+                    .Select(sort => (sort.Substring(0, sort.LastIndexOf('-')), sort.EndsWith("-desc"))).ToList()
             };
         }
     }
@@ -57,11 +54,11 @@ namespace Kendo.Mvc.Extensions
             IOrderedEnumerable<T> sorted = null;
             foreach (var sort in request.Sorts)
             {
-                var path = sort.Key.Split('.');
+                var path = sort.Member.Split('.');
                 Func<T, object> key = item => path.Aggregate((object)item, (o, name) => o?.GetType().GetProperty(name).GetValue(o, null));
                 sorted = sorted == null
-                    ? (sort.Value ? enumerable.OrderByDescending(key) : enumerable.OrderBy(key))
-                    : (sort.Value ? sorted.ThenByDescending(key) : sorted.ThenBy(key));
+                    ? (sort.Descending ? enumerable.OrderByDescending(key) : enumerable.OrderBy(key))
+                    : (sort.Descending ? sorted.ThenByDescending(key) : sorted.ThenBy(key));
             }
             var list = (sorted ?? enumerable).ToList();
             return new DataSourceResult

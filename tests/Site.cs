@@ -7,9 +7,7 @@ using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
-/// <summary>
-/// Starts the site with the README's start command on a free loopback port, and stops it afterwards.
-/// </summary>
+// Starts the site with the README's start command on a free loopback port, and stops it afterwards.
 public sealed class Site : IDisposable
 {
     private readonly Process process;
@@ -21,22 +19,16 @@ public sealed class Site : IDisposable
         var port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
         var root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "start"))) root = Path.GetDirectoryName(root);
-        process = Process.Start(Path.Combine(root, "start"), port.ToString());
-        Client = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/") };
-        for (var deadline = DateTime.Now.AddMinutes(3); !process.HasExited && DateTime.Now < deadline; Thread.Sleep(500))
-        {
-            try
-            {
-                if (Client.GetAsync("").Result.IsSuccessStatusCode) return;
-            }
-            catch (AggregateException) { }
-        }
+        while (!File.Exists(root + "/start")) root = Path.GetDirectoryName(root);
+        process = Process.Start(root + "/start", port.ToString());
+        Client.BaseAddress = new Uri($"http://127.0.0.1:{port}/");
+        for (var tries = 0; !process.HasExited && tries < 300; tries++, Thread.Sleep(500))
+            if (Client.GetAsync("").ContinueWith(response => response.IsCompletedSuccessfully && response.Result.IsSuccessStatusCode).Result) return;
         Dispose();
         throw new Exception("The site did not start.");
     }
 
-    public HttpClient Client { get; }
+    public HttpClient Client { get; } = new HttpClient();
 
     public string Get(string path) => Client.GetStringAsync(path).Result;
 
