@@ -44,7 +44,7 @@ namespace MvcApplication1.Controllers
 
         }
 
-        public ActionResult GridEditor_Update([DataSourceRequest] DataSourceRequest request, SecondLevelItem model)
+        public ActionResult GridEditor_SecondLevel_Update([DataSourceRequest] DataSourceRequest request, SecondLevelItem model)
         {
             return Json(ModelState.ToDataSourceResult());
 
