@@ -60,17 +60,17 @@ namespace MvcApplication1.Models
             _AllItems.SecondLevelItems.Add(item2_2);
             _AllItems.SecondLevelItems.Add(item2_3);
 
-            TopLevelItemType item1_1 = new TopLevelItemType() { ID = 1, Description = "Item Type 1-1" };
-            TopLevelItemType item1_2 = new TopLevelItemType() { ID = 2, Description = "Item Type 1-2" };
-            TopLevelItemType item1_3 = new TopLevelItemType() { ID = 3, Description = "Item Type 1-3" };
+            TopLevelItemType tlit1 = new TopLevelItemType() { ID = 1, Description = "Item Type 1-1" };
+            TopLevelItemType tlit2 = new TopLevelItemType() { ID = 2, Description = "Item Type 1-2" };
+            TopLevelItemType tlit3 = new TopLevelItemType() { ID = 3, Description = "Item Type 1-3" };
             
-            _AllItems.TopLevelItemTypes.Add(item1_1);
-            _AllItems.TopLevelItemTypes.Add(item1_2);
-            _AllItems.TopLevelItemTypes.Add(item1_3);
+            _AllItems.TopLevelItemTypes.Add(tlit1);
+            _AllItems.TopLevelItemTypes.Add(tlit2);
+            _AllItems.TopLevelItemTypes.Add(tlit3);
 
-            TopLevelItem titem1 = new TopLevelItem() { ID = 1, Description="Item 1-1",ItemType=item1_1};
-            TopLevelItem titem2 = new TopLevelItem() { ID = 2, Description = "Item 1-2", ItemType = item1_2 };
-            TopLevelItem titem3 = new TopLevelItem() { ID = 3, Description = "Item 1-3", ItemType = item1_3 };
+            TopLevelItem titem1 = new TopLevelItem() { ID = 1, Description="Item 1-1",ItemType=tlit1};
+            TopLevelItem titem2 = new TopLevelItem() { ID = 2, Description = "Item 1-2", ItemType = tlit2 };
+            TopLevelItem titem3 = new TopLevelItem() { ID = 3, Description = "Item 1-3", ItemType = tlit3 };
           
             _AllItems.TopLevelItems.Add(titem1);
             _AllItems.TopLevelItems.Add(titem2);
